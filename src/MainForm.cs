@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using System.IO.Ports;        // System.IO.Ports参照追加
 
@@ -69,21 +70,29 @@ namespace Sample_UART
             if (!serialPort.IsOpen)
             {
                 // The port name comes from the combo box text, which the user may also type
-                // freely; Open throws if the name does not exist or the port is in use.
-                serialPort.PortName = cB_COM.Text;
-                serialPort.BaudRate = 38400;
-                serialPort.Parity = Parity.None;
-                serialPort.DataBits = 8;
-                serialPort.StopBits = StopBits.One;
-                serialPort.Handshake = Handshake.None;
-                // DTR and RTS are raised even though handshaking is off, so a device that waits on
-                // these lines still sees the host as ready.
-                serialPort.DtrEnable = true;
-                serialPort.RtsEnable = true;
-                serialPort.WriteTimeout = 500;
-                serialPort.ReadTimeout = 500;
-                // COM CABLE OPEN
-                serialPort.Open();
+                // freely; an empty name, a name that does not exist or a port in use is reported
+                // and leaves the port closed.
+                try
+                {
+                    serialPort.PortName = cB_COM.Text;
+                    serialPort.BaudRate = 38400;
+                    serialPort.Parity = Parity.None;
+                    serialPort.DataBits = 8;
+                    serialPort.StopBits = StopBits.One;
+                    serialPort.Handshake = Handshake.None;
+                    // DTR and RTS are raised even though handshaking is off, so a device that waits on
+                    // these lines still sees the host as ready.
+                    serialPort.DtrEnable = true;
+                    serialPort.RtsEnable = true;
+                    serialPort.WriteTimeout = 500;
+                    serialPort.ReadTimeout = 500;
+                    // COM CABLE OPEN
+                    serialPort.Open();
+                }
+                catch (Exception ex) when (ex is ArgumentException || ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    MessageBox.Show(ex.Message);
+                }
                 // ボタン有効化制御
                 btEnableChange(serialPort.IsOpen);
             }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
@@ -139,14 +138,26 @@ public class MainFormTests
     }
 
     [Fact]
-    public void ConnectToAMissingPortThrowsAndKeepsThePortClosed()
+    public void ConnectToAMissingOrEmptyPortReportsItAndKeepsThePortClosed()
     {
         using (var form = ShowForm())
+        using (var closer = new System.Windows.Forms.Timer { Interval = 50 })
         {
-            Get<ComboBox>(form, "cB_COM").Text = Port + ".missing";
-            Assert.Throws<IOException>(() => Get<Button>(form, "bt_COMconnect").PerformClick());
-            Assert.False(SerialPortOf(form).IsOpen);
-            AssertPortControlsEnabled(form, true);
+            // Closes the message box, which runs its own message loop on this thread.
+            int shown = 0;
+            closer.Tick += (s, e) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) { shown++; dialog.Close(); }
+            };
+            closer.Start();
+            foreach (var name in new[] { Port + ".missing", "" })
+            {
+                Get<ComboBox>(form, "cB_COM").Text = name;
+                Get<Button>(form, "bt_COMconnect").PerformClick();
+                Assert.False(SerialPortOf(form).IsOpen);
+                AssertPortControlsEnabled(form, true);
+            }
+            Assert.Equal(2, shown);
         }
     }
 }
