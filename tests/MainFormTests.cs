@@ -57,6 +57,18 @@ public class MainFormTests
         return device;
     }
 
+    // As the framework does: DataReceived raised on a worker thread, not the one that made the form.
+    static Thread RaiseDataReceived(SerialPort port)
+    {
+        var args = Activator.CreateInstance(typeof(SerialDataReceivedEventArgs),
+            BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { SerialData.Chars }, null);
+        var raise = typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance,
+            null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
+        var worker = new Thread(() => raise.Invoke(port, new[] { args })) { IsBackground = true };
+        worker.Start();
+        return worker;
+    }
+
     [Fact]
     public void LoadAndRescanListThePortsOnce()
     {
@@ -108,29 +120,29 @@ public class MainFormTests
         using (var form = ConnectedForm())
         {
             var port = SerialPortOf(form);
+            var box = Get<TextBox>(form, "tB_RX");
             device.Write("OK 42\r");
             for (int i = 0; i < 100 && port.BytesToRead < 6; i++) Thread.Sleep(20);
 
-            // As the framework does: DataReceived raised on a worker thread, while this thread,
-            // which made the form, pumps messages so that the handler's Invoke can run.
-            var args = Activator.CreateInstance(typeof(SerialDataReceivedEventArgs),
-                BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { SerialData.Chars }, null);
-            var raise = typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance,
-                null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
-            var worker = new Thread(() => raise.Invoke(port, new[] { args }));
-            worker.Start();
-            for (int i = 0; i < 500 && !worker.Join(10); i++) Application.DoEvents();
+            // This thread, which made the form, pumps messages so that the handler's update can run.
+            var worker = RaiseDataReceived(port);
+            for (int i = 0; i < 500 && (worker.IsAlive || box.Text.Length == 0); i++) { Application.DoEvents(); Thread.Sleep(10); }
 
             Assert.False(worker.IsAlive, "the receive handler never returned");
-            Assert.Equal("OK 42\r", Get<TextBox>(form, "tB_RX").Text);
+            Assert.Equal("OK 42\r", box.Text);
         }
     }
 
     [Fact]
-    public void DisconnectClosesThePortAndRestoresTheControls()
+    public void DisconnectWhileReceivingClosesThePortAndRestoresTheControls()
     {
+        using (var device = OpenDevice())
         using (var form = ConnectedForm())
         {
+            device.Write("OK\r");
+            for (int i = 0; i < 100 && SerialPortOf(form).BytesToRead < 3; i++) Thread.Sleep(20);
+            // On Windows, Close waits for the receive thread while this thread pumps no messages.
+            Assert.True(RaiseDataReceived(SerialPortOf(form)).Join(5000), "the receive handler waits for the UI thread: Close would deadlock");
             Get<Button>(form, "bt_COMdisconnect").PerformClick();
             Assert.False(SerialPortOf(form).IsOpen);
             AssertPortControlsEnabled(form, true);
