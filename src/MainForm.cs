@@ -146,7 +146,7 @@ namespace Sample_UART
                 return;
             }
             // Uiを生成したスレッドからの書き込み
-            tB_RX.Text = text;
+            tB_RX.AppendText(text);
         }
     }
 }
