@@ -45,9 +45,9 @@ namespace Sample_UART
             // COMポートに接続されている情報を取得→cB_COMへ表示
             string[] ports = SerialPort.GetPortNames();
 
-            foreach (string f in ports)
+            foreach (string port in ports)
             {
-                cB_COM.Items.Add(f);
+                cB_COM.Items.Add(port);
             }
             // コンボボックスの初期表示
             if (cB_COM.Items.Count > 0)
