@@ -138,11 +138,10 @@ namespace Sample_UART
             // 別スレッドからの書き込み
             if (tB_RX.InvokeRequired == true)
             {
-                serialPort_setTextCallBack _text = new serialPort_setTextCallBack(serialPort_response);
                 // BeginInvoke queues the update for the UI thread without waiting for it, so the
                 // text box is only ever touched on the thread that created it, and Close, which
                 // waits for this receive thread, cannot deadlock with the UI thread.
-                this.BeginInvoke(_text, new object[] { text });
+                this.BeginInvoke(new serialPort_setTextCallBack(serialPort_response), new object[] { text });
                 return;
             }
             // Uiを生成したスレッドからの書き込み
