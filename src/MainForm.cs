@@ -136,7 +136,7 @@ namespace Sample_UART
         private void serialPort_response(string text)
         {
             // 別スレッドからの書き込み
-            if (tB_RX.InvokeRequired == true)
+            if (tB_RX.InvokeRequired)
             {
                 // BeginInvoke queues the update for the UI thread without waiting for it, so the
                 // text box is only ever touched on the thread that created it, and Close, which
